@@ -48,11 +48,11 @@ public class QuizTests
     public void CreateQuizSavesItAndOpensItsEmptyDetails()
     {
         SceneManager.LoadScene("_1_Main");
-        Localdatabase database = Localdatabase.Instance;
+        (Unity_Quiz, Localdatabase) singletons = (Unity_Quiz.Instance, Localdatabase.Instance);
         Click("CreateQuizBtn");
         Assert.Equal("_2_New_Quiz", Scene);
         Assert.Null(Player.Find<Button>("CreateQuizBtn"));
-        Assert.Same(database, Localdatabase.Instance);
+        Assert.Equal(singletons, (Unity_Quiz.Instance, Localdatabase.Instance));
         Click("BackBtn");
         Assert.Null(Text("NoText", 3));
 
