@@ -106,9 +106,10 @@ public class _5_Quiz_Preview : MonoBehaviour
 
     private void OnNextButtonClick()
     {
-        // Scores the current question before moving on; the toggles are not cleared between
-        // questions, so the previous choice stays selected.
+        // Scores the current question before moving on, then clears the toggles so the previous
+        // choice is not carried to the next question.
         CheckCurrentAnswer();
+        ToggleGroup.SetAllTogglesOff();
         currentIndex += 1;
         LoadQuestion(currentIndex);
     }

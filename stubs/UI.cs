@@ -28,6 +28,11 @@ namespace UnityEngine.UI
     public class ToggleGroup : MonoBehaviour
     {
         internal readonly List<Toggle> toggles = new List<Toggle>();
+
+        public void SetAllTogglesOff()
+        {
+            foreach (Toggle toggle in toggles) toggle.isOn = false;
+        }
     }
 
     public class Toggle : MonoBehaviour

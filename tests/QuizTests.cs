@@ -106,6 +106,7 @@ public class QuizTests
         Click("Next_Btn");
         Assert.Equal("(2/2)", Text("QuestionNum_Text"));
         Assert.Null(Player.Find<Button>("Next_Btn"));
+        Assert.False(Player.Find<Toggle>("Option2_Toggle").isOn);
         Player.Find<Toggle>("Option3_Toggle").isOn = true;
         Click("Submit_Btn");
         Assert.Equal("Your Score: 1/2", Text("Score_Text"));
