@@ -158,7 +158,7 @@ namespace UnityEngine
     public static class Application
     {
         // The game's own folder under the user's config folder ($XDG_CONFIG_HOME, else ~/.config).
-        public static string persistentDataPath => Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.Create), "Unity_Quiz")).FullName;
+        public static string persistentDataPath => Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.DoNotVerify), "Unity_Quiz")).FullName;
     }
 
     public static class JsonUtility
