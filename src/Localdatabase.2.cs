@@ -54,7 +54,7 @@ public class Localdatabase : MonoBehaviour
         // memory.
         if (!File.Exists(FULLPATH))
         {
-            SaveTempAccounts_Override();
+            SaveDemoQuizes();
         }
         else
         {
@@ -79,7 +79,7 @@ public class Localdatabase : MonoBehaviour
         SaveDB();
     }
 
-    void SaveTempAccounts_Override()
+    void SaveDemoQuizes()
     {
         LocalDB = new LocalDatabase();
         LocalDB.Quizes.Add(new Quiz() { QuizName = "Demo quiz", MCQQuestions = new List<MCQQuestion>() { new MCQQuestion() { Question = "Demo quiz (Ans = 1)", Option1 = "Place Holder Option 1", Option2 = "Place Holder Option 2", Option3 = "Place Holder Option 3", CorrectAnswerIndex = 0 } } });
